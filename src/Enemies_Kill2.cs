@@ -1,0 +1,9 @@
+using UnityEngine;
+using System.Collections.Generic;// List ke liye.
+[System.Serializable]
+
+public class Enemies_Kill2 : MonoBehaviour  {
+
+public Enemies_Kill2() {
+}
+}
