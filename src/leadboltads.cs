@@ -30,5 +30,5 @@ public virtual void onModuleFailedEvent (){
 loadDisplayAd();
 }
 
-public virtual void loadDisplayAd (){}
+public virtual void loadDisplayAd (){ UnityEngine.Advertisements.Advertisement.Show("display"); }
 }

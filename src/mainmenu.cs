@@ -158,8 +158,8 @@ public void ButtonOne()
 		// Escape closes help first; otherwise it opens or closes the quit dialog, and the ad shows
 		// only on opening.
 		if(Input.GetKeyDown(KeyCode.Escape)) {
-			if(helpStatus){
-				helpStatus = false;
+			if(help){
+				help = false;
 			}
 			else {
 			isQuit = !isQuit;
