@@ -125,7 +125,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum PlayMode { StopSameLayer, StopAll }
+	public enum PlayMode { StopAll }
 	public enum WrapMode { Default, Once }
 
 	public class AnimationState { public int layer; public float speed = 1; public WrapMode wrapMode; }
