@@ -90,9 +90,9 @@ this.patrolBehaviorState = PatrolBehaviorState.WaitingForNextMove;
 
 public virtual void UpdateWaitingForNextMove (){
 if (1 < 4) {//4
-// Turns toward the point after the current one, so the array must hold an entry at
-// patrolPointIndex + 1.
-this.transform.rotation = Quaternion.Slerp (this.transform.rotation ,Quaternion.LookRotation( patrolPoints[this.patrolPointIndex + 1].position - transform.position) , 		Time.deltaTime * 20);
+// Turns toward the point after the current one; after the last that is the first, as in
+// ChooseNextDestination.
+this.transform.rotation = Quaternion.Slerp (this.transform.rotation ,Quaternion.LookRotation( patrolPoints[(this.patrolPointIndex + 1) % this.patrolPoints.Length].position - transform.position) , 		Time.deltaTime * 20);
 transform.Rotate (0,0,0);
 }
 this.timeToWaitBeforeNextMove = this.timeToWaitBeforeNextMove - Time.deltaTime;
@@ -125,7 +125,10 @@ horseCamera.SetActive(false);
 playerCamera.SetActive(true);
 horse.animation.CrossFade("horseWalk", 1,PlayMode.StopAll); //6
 }else if( this.patrolPointIndex == 3){
+if(!isAudio){
 audio.PlayOneShot(this.twoLegHorseSound,0.5f) ;//17
+isAudio = true;
+}
 // Parenting the rider to this bone path makes it follow the rearing pose; the names must match the
 // horse rig.
 player.parent = horse.transform.Find("Bip01/Bip01 Pelvis/Bip01 Spine/Bip01 Spine1");
@@ -139,6 +142,7 @@ player.animation.CrossFade("archerHorseGetOff", 0.1f,PlayMode.StopAll);//12
 // The rider returns to cameraPivotParent here; DisableScript resets its local pose one second
 // later.
 player.parent = cameraPivotParent;  //14
+if(!IsInvoking("DisableScript"))
 Invoke("DisableScript",1); //13
 }
 }

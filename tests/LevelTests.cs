@@ -288,6 +288,7 @@ public class LevelTests : Play
 		Assert.Equal(new[] { "horseRun", "horseWalk", "horseTwoLegs", "horseWalk" }, clips);
 		Assert.Equal("Bip01 Spine1", rearedOn);
 		Assert.Equal("twoLegHorseSound", rearSound);
+		Assert.Equal(2 + 1, horse.GetComponent<AudioSource>().plays); // the run sound at 5 and 7 s, the rearing sound once
 		Assert.True(playerCameraBeforeRearing);
 		Assert.False(ride.enabled);
 		Assert.InRange(horse.transform.position.x, 36, 44);
@@ -295,6 +296,15 @@ public class LevelTests : Play
 		Assert.Equal(new Vector3(0, 0, 0), rider.localPosition);
 		Assert.Equal("idle", Playing("rider"));
 		Assert.Null(GameObject.Find("horseSaddle/horseSaddle"));
+
+		// A faster horse waits at the last point before getting off, turning back to the first.
+		Restart();
+		EnterLevel();
+		ride = GameObject.Find("horse").GetComponent<AutoPath>();
+		ride.patrolWalkSpeed = 10;
+		while (ride.enabled) Run("wait 0.1");
+		Assert.True(ride.transform.position.x > 43.5f);
+		Assert.Equal(0, Printed("IndexOutOfRangeException: Index was outside the bounds of the array."));
 	}
 
 	[Fact]

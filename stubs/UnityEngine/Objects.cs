@@ -77,6 +77,7 @@ namespace UnityEngine
 		internal bool awoken, started;
 		public static void print(object message) => Debug.Log(message);
 		public void Invoke(string methodName, float time) => PlayerLoop.invokes.Add((this, methodName, Time.time + time));
+		public bool IsInvoking(string methodName) => PlayerLoop.invokes.Exists(i => i.behaviour == this && i.method == methodName);
 	}
 
 	public class Transform : Component
@@ -147,10 +148,11 @@ namespace UnityEngine
 	{
 		public bool loop;
 		public float volume = 1;
-		/// <summary>The clip last played.</summary>
+		/// <summary>The clip last played, and how many clips were played.</summary>
 		public AudioClip played;
+		public int plays;
 		public void Stop() { }
-		public void PlayOneShot(AudioClip clip, float volumeScale) => played = clip;
+		public void PlayOneShot(AudioClip clip, float volumeScale) => (played, plays) = (clip, plays + 1);
 	}
 
 	public static class AudioListener { public static float volume = 1; }
