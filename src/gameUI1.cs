@@ -51,6 +51,7 @@ public class gameUI1 : MonoBehaviour
 		missioncomplete=false;
 		enemies_Kill = false;
 		isnext = false;
+		camerarotationfalse = false;
 
 		showAdd = true;
 		showAddwin = true;

@@ -257,6 +257,11 @@ public class LevelTests : Play
 		Assert.Equal(2, Printed("Scene 1 loaded"));
 		Run("wait 0.1");
 		Assert.False(Drawn("texture texGameOver"));
+		while (!GameObject.Find("playerCamera")) Run("wait 0.1");
+		var camera = GameObject.Find("playerCamera").transform;
+		var at = camera.position;
+		Run("touch Began 300 300 0 0");
+		Assert.NotEqual(at, camera.position);
 		Run("send gameUI GameOver");
 		Click("button guiSkin[5]");
 		Assert.Equal(0, Application.loadedLevel);
