@@ -85,20 +85,20 @@ public class navmesh1 : MonoBehaviour {
 		{
 			My_NMA.Stop();
 			show = true ;
-			// The check uses || while navmesh uses &&, so actions still run while one side's
-			// health is above 0.
-			if(playercollision.MAX_HEALTH > 0 || collisiondetection.MAX_HEALTH > 0 )
+			// As in navmesh, actions run only while both health values are above 0.
+			if(playercollision.MAX_HEALTH > 0 && collisiondetection.MAX_HEALTH > 0 )
 			
 			{
 			 
 				
-				// The flag stays set until the Invoke callback clears it, so Play and Invoke are
-				// issued again every frame until then, each one scheduling another call.
+				// Each flag is cleared once its Invoke is queued, so a press plays its clip and
+				// schedules the return to idle once.
 				if(attack == true)
 				{
 				adventurer.animation.Play(enemyattack1.name,PlayMode.StopAll);
 				
 				Invoke("attackanimation", 0.5f);
+				attack = false ;
 				
 				}
 				
@@ -110,6 +110,7 @@ public class navmesh1 : MonoBehaviour {
 				
 				    // The block holds for 2 s, while the attacks return to idle after 0.5 s.
 				    Invoke("defenceanim", 2) ;
+				    defence = false ;
 				}
 				
 				if(attack2 == true)
@@ -118,6 +119,7 @@ public class navmesh1 : MonoBehaviour {
 					adventurer.animation.Play(enemyattack2.name,PlayMode.StopAll);
 				
 					Invoke("attack2animation", 0.5f);
+					attack2 = false ;
 				
 				}
 				
@@ -126,6 +128,8 @@ public class navmesh1 : MonoBehaviour {
 			   
 			}
 			}
+			else
+				show = false ;
 
 		
 		// For checking desktop
@@ -140,9 +144,9 @@ public class navmesh1 : MonoBehaviour {
 		
 		if(Input.GetKeyDown(KeyCode.D))    
 		{
-			adventurer.animation.Play(enemyattack2.name,PlayMode.StopAll);
+			adventurer.animation.Play(playerdefence.name,PlayMode.StopAll);
 			
-			Invoke("attack2animation", 0.5f);
+			Invoke("defenceanim", 2);
 			
 		}
 		

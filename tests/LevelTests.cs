@@ -45,10 +45,17 @@ public class LevelTests : Play
 			Run("wait 2");
 			Assert.Equal("playeridle", Playing("adventurer"));
 		}
-		Run("key D");
+		Run("key A");
 		Assert.Equal("enemyattack2", Playing("adventurer"));
 		Run("wait 1");
 		Assert.Equal("playeridle", Playing("adventurer"));
+
+		// One press returns to idle once, so a later attack is not cut short.
+		Click("button attack1 guiSkin[0]");
+		Run("wait 0.6");
+		Click("button attackscnd guiSkin[0]");
+		Run("wait 0.1");
+		Assert.Equal("enemyattack2", Playing("adventurer"));
 	}
 
 	[Fact]
