@@ -38,9 +38,6 @@ this.minimumX = -360f;
 this.maximumX = 360f;
 this.minimumY = -20f;
 this.maximumY = 20f;
-// Covers the left 85% of the screen; a 1000 px wide screen gives 850 px. Touches in the right
-// strip are ignored.
-this.rectRotate = new Rect (0 , 0 , Screen.width -(Screen.width * 0.15f)  , Screen.height);
 
 
 }
@@ -84,6 +81,9 @@ if (((bool) this.GetComponent("Rigidbody"))) {
 rigidbody.freezeRotation = true;
 }
 this.originalRotation = this.transform.localRotation;
+// Covers the left 85% of the screen; a 1000 px wide screen gives 850 px. Touches in the right
+// strip are ignored. The screen size is read here, as a constructor may not read it.
+this.rectRotate = new Rect (0 , 0 , Screen.width -(Screen.width * 0.15f)  , Screen.height);
 
 }
 /// <summary>

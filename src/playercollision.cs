@@ -33,10 +33,10 @@ public class playercollision : MonoBehaviour {
 	private int btnHealthHeight;
 	
 	/// <summary>
-	/// Read when the component is created; a later screen-size change is not picked up.
+	/// Read at Start; a later screen-size change is not picked up.
 	/// </summary>
-	float SW = Screen.width;
-	float SH = Screen.height; 
+	float SW;
+	float SH; 
 
 
 	public AudioClip enemyhitsound ;
@@ -51,6 +51,8 @@ public class playercollision : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
+		SW = Screen.width;
+		SH = Screen.height;
 		particle.SetActive(false);
 
 		
@@ -89,7 +91,8 @@ public class playercollision : MonoBehaviour {
 
 
 		
-		if(collision.gameObject.tag == "enemy")
+		// Contacts after the kill are ignored, so the death and deathanim come once.
+		if(collision.gameObject.tag == "enemy" && MAX_HEALTH > 0)
 		{
 			
 			
@@ -131,9 +134,8 @@ public class playercollision : MonoBehaviour {
 			
 			if(PlayerPrefs.GetString("SoundOn")=="True"){
 			
-				audio.volume=0.1f;
-			
-				audio.PlayOneShot (sowrdsound , 5.0F);
+				// The clash is quieter through its own scale, so the source's volume stays for the hits.
+				audio.PlayOneShot (sowrdsound , 0.5F);
 				
 			}
 			

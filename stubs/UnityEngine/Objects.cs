@@ -147,7 +147,6 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public bool loop;
-		public float volume = 1;
 		/// <summary>The clip last played, and how many clips were played.</summary>
 		public AudioClip played;
 		public int plays;
