@@ -18,15 +18,15 @@ int  patrolPointIndex ;
 float timeToWaitBeforeNextMove ;
 Vector3  rotatePlane ;
 //-------------------------//
-public  GameObject horse ;   //5
+public  GameObject horse ;
 
-public  GameObject playerCamera ;  //6
-public  GameObject horseCamera; //7
+public  GameObject playerCamera ;
+public  GameObject horseCamera;
 public  Transform player;
-public   Transform cameraPivotParent ;  //14
+public   Transform cameraPivotParent ;
 
-public  AudioClip runHorseSound; //16
-public  AudioClip twoLegHorseSound ; //17
+public  AudioClip runHorseSound;
+public  AudioClip twoLegHorseSound ;
 
 bool isAudio ;
 
@@ -89,7 +89,7 @@ this.patrolBehaviorState = PatrolBehaviorState.WaitingForNextMove;
 }
 
 public virtual void UpdateWaitingForNextMove (){
-if (1 < 4) {//4
+if (1 < 4) {
 // Turns toward the point after the current one; after the last that is the first, as in
 // ChooseNextDestination.
 this.transform.rotation = Quaternion.Slerp (this.transform.rotation ,Quaternion.LookRotation( patrolPoints[(this.patrolPointIndex + 1) % this.patrolPoints.Length].position - transform.position) , 		Time.deltaTime * 20);
@@ -119,38 +119,38 @@ horse.animation.Play("horseRun",PlayMode.StopAll);
 player.animation.Play("runHorse",PlayMode.StopAll);
 }else if( this.patrolPointIndex == 1){
 
-horse.animation.CrossFade("horseWalk", 1,PlayMode.StopAll);  //2.3	
+horse.animation.CrossFade("horseWalk", 1,PlayMode.StopAll);
 }else if( this.patrolPointIndex == 2){
 horseCamera.SetActive(false);
 playerCamera.SetActive(true);
-horse.animation.CrossFade("horseWalk", 1,PlayMode.StopAll); //6
+horse.animation.CrossFade("horseWalk", 1,PlayMode.StopAll);
 }else if( this.patrolPointIndex == 3){
 if(!isAudio){
-audio.PlayOneShot(this.twoLegHorseSound,0.5f) ;//17
+audio.PlayOneShot(this.twoLegHorseSound,0.5f) ;
 isAudio = true;
 }
 // Parenting the rider to this bone path makes it follow the rearing pose; the names must match the
 // horse rig.
 player.parent = horse.transform.Find("Bip01/Bip01 Pelvis/Bip01 Spine/Bip01 Spine1");
 
-horse.animation.Play("horseTwoLegs",PlayMode.StopAll);  //10
-player.animation.CrossFade("archerHorseTwoLegs", 0.8f,PlayMode.StopAll);	//11		
+horse.animation.Play("horseTwoLegs",PlayMode.StopAll);
+player.animation.CrossFade("archerHorseTwoLegs", 0.8f,PlayMode.StopAll);
 
 }else if( this.patrolPointIndex == 4){
 player.animation["archerHorseGetOff"].wrapMode =WrapMode.Once ;
-player.animation.CrossFade("archerHorseGetOff", 0.1f,PlayMode.StopAll);//12
+player.animation.CrossFade("archerHorseGetOff", 0.1f,PlayMode.StopAll);
 // The rider returns to cameraPivotParent here; DisableScript resets its local pose one second
 // later.
-player.parent = cameraPivotParent;  //14
+player.parent = cameraPivotParent;
 if(!IsInvoking("DisableScript"))
-Invoke("DisableScript",1); //13
+Invoke("DisableScript",1);
 }
 }
 
 public virtual void runHorseSound1 (){
 audio.Stop();
 audio.loop = true;
-audio.PlayOneShot(this.runHorseSound,5f); //16
+audio.PlayOneShot(this.runHorseSound,5f);
 
 }
 

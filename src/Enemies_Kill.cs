@@ -5,16 +5,16 @@ using System.Collections.Generic;// List ke liye.
 
 public class Enemies_Kill  : MonoBehaviour {
     //--------GameCode---------
-public  GameObject  player2  ;  //1
+public  GameObject  player2  ;
 
-public  GameObject   Enemies2;  //2
-public  GameObject  player1  ;  //1
-public  GameObject   Enemies1;  //2
-public  GameObject   lebel_Texture;   //3444
-public  Rect    lebel_rect  ;    //54664
- public bool  enemies2  ;  //3333
- public	GameObject   game_object1;    //44
-public    GameObject  game_object2;    //44
+public  GameObject   Enemies2;
+public  GameObject  player1  ;
+public  GameObject   Enemies1;
+public  GameObject   lebel_Texture;
+public  Rect    lebel_rect  ;
+ public bool  enemies2  ;
+ public	GameObject   game_object1;
+public    GameObject  game_object2;
 
 
 
@@ -25,7 +25,7 @@ public    GameObject  game_object2;    //44
 /// <summary>
 /// Static, so the value outlives a scene load; Awake resets it for each load.
 /// </summary>
-public static  bool   mission_complete  =  false;   //4
+public static  bool   mission_complete  =  false;
     public virtual void Awake (){
 mission_complete = false;
 }

@@ -59,7 +59,7 @@ rigidbody.freezeRotation = true;
 }
 }
 
-public virtual void Update (){  //1112
+public virtual void Update (){
 
 if (Input.touchCount > 0) {
 var touch =Input.touches [0];
@@ -106,7 +106,7 @@ this.upperRight = false;
 }
 
 public virtual void LateUpdate (){
-if(gameUI1.camerarotationfalse ==false){   //1112
+if(gameUI1.camerarotationfalse ==false){
 
 if (((bool) target )) {
 // Yaw drifts each frame: +0.7 after a right drag, -0.7 after a left drag, and -0.3 before any

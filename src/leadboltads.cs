@@ -16,7 +16,7 @@ public static  bool   isMenuAds  = true;
 
 public virtual void Start (){
 if (leadboltads.isMenuAds == true) {
-this.loadDisplayAd();   //3
+this.loadDisplayAd();
 leadboltads.isMenuAds = false ;
 }
 }
