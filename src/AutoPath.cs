@@ -68,7 +68,7 @@ return this.patrolPoints[this.patrolPointIndex].position;
 public virtual void ChooseNextDestination (){
 this.patrolPointIndex = this.patrolPointIndex + 1;
 // go back to the first patrol point when we have hit the end of the patrol path
-if (this.patrolPointIndex >= ((float) this.patrolPoints.GetLength(0))) {
+if (this.patrolPointIndex >= this.patrolPoints.GetLength(0)) {
 this.patrolPointIndex = 0;
 }
 }
@@ -77,10 +77,10 @@ public virtual void UpdateMovingToNextPatrolPoint (){
 // turn to face the patrol point
 var patrolPointPosition = this.GetCurrentDestination();
 // Facing is set before the move, so Translate along local forward heads straight at the point.
-this.transform.forward = patrolPointPosition - (Vector3) this.transform.position;
+this.transform.forward = patrolPointPosition - this.transform.position;
 // keep moving towards the patrol point
 this.transform.Translate( Vector3.forward * this.patrolWalkSpeed * Time.deltaTime);
-var distanceFromPatrolPoint = this.GetCurrentDestination() - (Vector3) this.transform.position;
+var distanceFromPatrolPoint = this.GetCurrentDestination() - this.transform.position;
 // go on to pick the next patrol point when you are close to reaching this one
 if (distanceFromPatrolPoint.magnitude < 0.5) {
 this.timeToWaitBeforeNextMove = UnityEngine.Random.Range(this.delayAtPatrolPointMin, this.delayAtPatrolPointMax);

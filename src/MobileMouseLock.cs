@@ -76,7 +76,7 @@ this.transform.localRotation = this.originalRotation * yQuaternion;
 
 public virtual void Start (){
 // Make the rigid body not change rotation
-if (((bool) this.GetComponent("Rigidbody"))) {
+if (this.GetComponent("Rigidbody")) {
 // Freezing rotation keeps physics from fighting the look rotation.
 rigidbody.freezeRotation = true;
 }

@@ -50,7 +50,7 @@ this.rectRotate = new Rect(0, 0, Screen.width - (Screen.width * 0.15f), Screen.h
 
 public virtual void Update (){
 // Rotates only while the left button is held inside the rect and target is assigned.
-if (((bool) target )&& (this.rectRotate.Contains (Input.mousePosition ))&& ( Input.GetMouseButton(0) )) {
+if (target && (this.rectRotate.Contains (Input.mousePosition ))&& ( Input.GetMouseButton(0) )) {
 if (axes == (RotationAxes.MouseXAndY)) {
 rotationX += Input.GetAxis("Mouse X") * sensitivityX;
 rotationY += Input.GetAxis("Mouse Y") * sensitivityY;
@@ -85,7 +85,7 @@ return;
 
 public virtual void Start (){
 // Make the rigid body not change rotation
-if ((bool) this.GetComponent("Rigidbody")) {
+if (this.GetComponent("Rigidbody")) {
 rigidbody.freezeRotation = true;
 }
 // Later rotations are built from this starting pose.

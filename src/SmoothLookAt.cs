@@ -54,7 +54,7 @@ y = euler.x;
 distanceCurrent = distanceInitial;
 
 // Make the rigid body not change rotation
-if ((bool) this.GetComponent("Rigidbody")) {
+if (this.GetComponent("Rigidbody")) {
 rigidbody.freezeRotation = true;
 }
 }
@@ -108,7 +108,7 @@ this.upperRight = false;
 public virtual void LateUpdate (){
 if(gameUI1.camerarotationfalse ==false){
 
-if (((bool) target )) {
+if (target) {
 // Yaw drifts each frame: +0.7 after a right drag, -0.7 after a left drag, and -0.3 before any
 // drag.
 if (this.right == (true)) {
