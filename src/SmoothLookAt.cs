@@ -161,8 +161,7 @@ var accelerationSnapshot = iPhoneInput.acceleration ;
 // Rotation from the -Z axis to the current acceleration; its inverse maps later readings into that
 // frame.
 var rotateQuaternion = Quaternion.FromToRotation(new Vector3(0.0f, 0.0f, -1.0f), accelerationSnapshot);
-Matrix4x4 matrix4x4 =    Matrix4x4.TRS(Vector3.zero, rotateQuaternion, new Vector3(1.0f, 1.0f, 1.0f));
-this.calibrationMatrix = matrix4x4.inverse;
+this.calibrationMatrix = Matrix4x4.TRS(Vector3.zero, rotateQuaternion, new Vector3(1.0f, 1.0f, 1.0f)).inverse;
 }
 
 public virtual Vector3 getAccelerometer (Vector3 accelerator  ){

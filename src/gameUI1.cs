@@ -83,7 +83,6 @@ public class gameUI1 : MonoBehaviour
 	
 	public void  OnGUI (){
 
-		bool c1 = true;
 	
 		GUI.skin  =  guiSkin ; 
 		// Escape (the Android back key) quits the app at once, even during play.
@@ -155,9 +154,8 @@ public class gameUI1 : MonoBehaviour
 
 
 			camerarotationfalse =true;
-			// Compared with a local true, so the first pause frame flips the flag and later frames
-			// do not repeat it.
-			if(showAdd == c1)
+			// Only the first pause frame flips the flag; later frames do not repeat it.
+			if(showAdd)
 			{	
 				showAdd = false;
 
@@ -250,7 +248,6 @@ public class gameUI1 : MonoBehaviour
 	{
 		
 		
-		bool c1 =true;
 		
 		// Beating level N stores the key "Level{N+1}" with value N+1; level 5 and later unlock
 		// nothing.
@@ -273,7 +270,7 @@ public class gameUI1 : MonoBehaviour
 
 		// The showAddwin guard limits this to one Invoke per win even though the method runs every
 		// frame.
-		if(showAddwin == c1)
+		if(showAddwin)
 		{		
 			
 			print ("showAddwin");
@@ -352,9 +349,8 @@ public class gameUI1 : MonoBehaviour
 /// </summary>
 public void missionfailed ()
 {
-	bool c1 = true;
 
-	if(showAdd == c1)
+	if(showAdd)
 	{	
 		AdsManager.Instance.ShowHeyzapp();
 

@@ -148,11 +148,10 @@ public class playercollision : MonoBehaviour {
 	
 	void deathanim()
 	{
-		bool c1 =true;
 		
 		// The mission-complete screen opens only when every enemy is gone; otherwise only this
 		// kill is flagged.
-		if(Enemies_Kill.mission_complete == c1)
+		if(Enemies_Kill.mission_complete)
 		{
 			print("yes");
 			
