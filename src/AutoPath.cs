@@ -89,12 +89,9 @@ this.patrolBehaviorState = PatrolBehaviorState.WaitingForNextMove;
 }
 
 public virtual void UpdateWaitingForNextMove (){
-if (1 < 4) {
 // Turns toward the point after the current one; after the last that is the first, as in
 // ChooseNextDestination.
 this.transform.rotation = Quaternion.Slerp (this.transform.rotation ,Quaternion.LookRotation( patrolPoints[(this.patrolPointIndex + 1) % this.patrolPoints.Length].position - transform.position) , 		Time.deltaTime * 20);
-transform.Rotate (0,0,0);
-}
 this.timeToWaitBeforeNextMove = this.timeToWaitBeforeNextMove - Time.deltaTime;
 // Waiting ends when the timer drops below 1, not 0, so a 2 to 5 second draw waits about 1 to 4
 // seconds.

@@ -48,7 +48,7 @@ print("enemie 2");
 
 public virtual void OnGUI (){
 
-if (gameUI1.enemies_Kill == (true)) {
+if (gameUI1.enemies_Kill) {
 
 // OnGUI runs on every GUI event, so the pause and character swap repeat while the flag stays set.
 Time.timeScale = 0;

@@ -51,7 +51,7 @@ this.rectRotate = new Rect(0, 0, Screen.width - (Screen.width * 0.15f), Screen.h
 public virtual void Update (){
 // Rotates only while the left button is held inside the rect and target is assigned.
 if (target && (this.rectRotate.Contains (Input.mousePosition ))&& ( Input.GetMouseButton(0) )) {
-if (axes == (RotationAxes.MouseXAndY)) {
+if (axes == RotationAxes.MouseXAndY) {
 rotationX += Input.GetAxis("Mouse X") * sensitivityX;
 rotationY += Input.GetAxis("Mouse Y") * sensitivityY;
 rotationX = ClampAngle (rotationX, minimumX, maximumX);

@@ -71,14 +71,14 @@ this.startPos =touch.position;
 }else if (touchPhase == TouchPhase.Moved) {
 var horizontalPositive =(Mathf.Sign(touch.position.x - this.startPos.x) > 0);
 var horizontalNegative =(Mathf.Sign(touch.position.x - this.startPos.x) < 0);
-if (horizontalPositive == (true)) {
+if (horizontalPositive) {
 // A held drag keeps turning: 90 px right of the start adds 1 degree every frame.
 this.x = this.x + (touch.position.x - this.startPos.x) / 90f;
 this.right = true;
 this.left = false;
 }
 else {
-if (horizontalNegative == (true)) {
+if (horizontalNegative) {
 this.x = this.x + (touch.position.x - this.startPos.x) / 90f;
 this.left = true;
 this.right = false;
@@ -86,14 +86,14 @@ this.right = false;
 }
 var verticalPositive = (Mathf.Sign(touch.position.y - this.startPos.y) > 0);
 var verticalNegative = (Mathf.Sign(touch.position.y - this.startPos.y) < 0);
-if (verticalPositive == (true)) {
+if (verticalPositive) {
 // Vertical offset is subtracted, so dragging up lowers the pitch.
 this.y = this.y - (touch.position.y - this.startPos.y) / 90f;
 this.upperRight = true;
 this.upperLeft = false;
 }
 else {
-if (verticalNegative == (true)) {
+if (verticalNegative) {
 this.y = this.y - (touch.position.y - this.startPos.y) / 90f;
 this.upperLeft = true;
 this.upperRight = false;
@@ -111,11 +111,11 @@ if(gameUI1.camerarotationfalse ==false){
 if (target) {
 // Yaw drifts each frame: +0.7 after a right drag, -0.7 after a left drag, and -0.3 before any
 // drag.
-if (this.right == (true)) {
+if (this.right) {
 x = x + 0.7f ;
 }
 else {
-if (this.left == (true)) {
+if (this.left) {
 x = x - 0.7f;
 }
 else {
