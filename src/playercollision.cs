@@ -74,7 +74,7 @@ public class playercollision : MonoBehaviour {
 		currentHealth = 102;
 		
 		// A static keeps its value across scene reloads, so it has to be reset on every Start.
-		MAX_HEALTH = 1000;
+		MAX_HEALTH = INITIAL_HEALTH;
 		btnHealthWidth       =(int)(SH*0.332f);  
 		btnHealthHeight      =(int)(SH*0.043f);
 		btnHealthX           =(int)(SH*1.1365f);
@@ -190,7 +190,7 @@ public class playercollision : MonoBehaviour {
 		else{
 			
 			currentHealth = MAX_HEALTH;
-			clockFGSize = ((currentHealth / 1000) * btnHealthWidth) / 1.23f	;
+			clockFGSize = ((currentHealth / INITIAL_HEALTH) * btnHealthWidth) / 1.23f	;
 			
 		}
 		
