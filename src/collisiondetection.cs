@@ -1,18 +1,18 @@
 using UnityEngine;
 
 /// <summary>
-/// Sits on the enemy's weapon and tracks the player's health in the static MAX_HEALTH, the mirror
+/// Sits on the enemy's weapon and tracks the player's health in the static HEALTH, the mirror
 /// of playercollision; when it runs out the mission-failed screen opens.
 /// </summary>
 public class collisiondetection : MonoBehaviour {
 
-	public static int MAX_HEALTH = 1000;
+	public static int HEALTH = 1000;
 
 	// Use this for initialization
 	void Start () {
 
 		// A static keeps its value across scene reloads, so it has to be reset on every Start.
-		MAX_HEALTH = 1000;
+		HEALTH = 1000;
 
 	}
 
@@ -21,9 +21,9 @@ public class collisiondetection : MonoBehaviour {
 		if(collision.gameObject.tag == "Player")
 		{
 			// Each "Player" contact takes 27, so 1000 reaches 0 or less on hit 38.
-			MAX_HEALTH -= 27 ;
+			HEALTH -= 27 ;
 
-			if(MAX_HEALTH <= 0)
+			if(HEALTH <= 0)
 
 				gameUI1.lose = true;
 		}

@@ -41,7 +41,7 @@ public class navmesh : MonoBehaviour {
 
 		// The chase only runs while both health values are positive, so it stops once either side
 		// is at 0.
-		if(playercollision.MAX_HEALTH > 0 && collisiondetection.MAX_HEALTH > 0 )
+		if(playercollision.HEALTH > 0 && collisiondetection.HEALTH > 0 )
 		
 		{
 		My_NMA = (NavMeshAgent) this.GetComponent(typeof( NavMeshAgent )) ;

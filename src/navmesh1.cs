@@ -86,7 +86,7 @@ public class navmesh1 : MonoBehaviour {
 			My_NMA.Stop();
 			show = true ;
 			// As in navmesh, actions run only while both health values are above 0.
-			if(playercollision.MAX_HEALTH > 0 && collisiondetection.MAX_HEALTH > 0 )
+			if(playercollision.HEALTH > 0 && collisiondetection.HEALTH > 0 )
 			
 			{
 			 
@@ -189,7 +189,7 @@ public class navmesh1 : MonoBehaviour {
 		
 		// Buttons show only while time is running and both health values are above 25, so they
 		// hide on pause and near the end of a fight.
-		if( Time.timeScale == 1f && playercollision.MAX_HEALTH > 25 && collisiondetection.MAX_HEALTH > 25 && show == true )
+		if( Time.timeScale == 1f && playercollision.HEALTH > 25 && collisiondetection.HEALTH > 25 && show == true )
 		{
 		if(GUI.Button(new Rect(Screen.width*0.755f,Screen.height*0.8f,Screen.width*0.15f,Screen.height*0.15f) , attack1 ,guiSkin.customStyles[0]))
 		

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Tracks the opponent's health in the static MAX_HEALTH and draws the health bar; other scripts
-/// read MAX_HEALTH to decide whether to keep fighting.
+/// Tracks the opponent's health in the static HEALTH and draws the health bar; other scripts
+/// read HEALTH to decide whether to keep fighting.
 /// </summary>
 public class playercollision : MonoBehaviour {
 
@@ -16,7 +16,7 @@ public class playercollision : MonoBehaviour {
 	public AnimationClip enemydeath ;
 	
 	private int INITIAL_HEALTH = 1000;
-	public static int MAX_HEALTH = 1000;
+	public static int HEALTH = 1000;
 	public Texture clockBG;
 	public Texture clockFG;
 	
@@ -74,7 +74,7 @@ public class playercollision : MonoBehaviour {
 		currentHealth = 102;
 		
 		// A static keeps its value across scene reloads, so it has to be reset on every Start.
-		MAX_HEALTH = INITIAL_HEALTH;
+		HEALTH = INITIAL_HEALTH;
 		btnHealthWidth       =(int)(SH*0.332f);  
 		btnHealthHeight      =(int)(SH*0.043f);
 		btnHealthX           =(int)(SH*1.1365f);
@@ -92,7 +92,7 @@ public class playercollision : MonoBehaviour {
 
 		
 		// Contacts after the kill are ignored, so the death and deathanim come once.
-		if(collision.gameObject.tag == "enemy" && MAX_HEALTH > 0)
+		if(collision.gameObject.tag == "enemy" && HEALTH > 0)
 		{
 			
 			
@@ -105,11 +105,11 @@ public class playercollision : MonoBehaviour {
 				
 		
 			// Each "enemy" contact takes 27, so 1000 reaches 0 or less on hit 38 (37 × 27 = 999).
-			MAX_HEALTH -= 27 ;
+			HEALTH -= 27 ;
 
 			
 			
-			if(MAX_HEALTH <= 0)
+			if(HEALTH <= 0)
 			{								
 				
 				enemy.animation.CrossFade(enemydeath.name,1.5f,PlayMode.StopAll);
@@ -167,7 +167,7 @@ public class playercollision : MonoBehaviour {
 	
 	void OnGUI () {
 		
-		// currentHealth starts at 102, and once a hit lands it is synced with MAX_HEALTH below, so
+		// currentHealth starts at 102, and once a hit lands it is synced with HEALTH below, so
 		// it drops to 25 or less after 36 hits (1000 − 36×27 = 28 still above, 37 hits gives 1).
 		if(currentHealth <= 25)
 		{
@@ -179,8 +179,8 @@ public class playercollision : MonoBehaviour {
 		float clockFGSize;
 		
 		// Before the first hit the bar scales from currentHealth/100 (102 → 1.02); after that it
-		// scales from MAX_HEALTH/1000.
-		if(MAX_HEALTH == INITIAL_HEALTH){
+		// scales from HEALTH/1000.
+		if(HEALTH == INITIAL_HEALTH){
 			
 			clockFGSize = ((currentHealth / 100) * btnHealthWidth) / 1.23f;
 			
@@ -189,12 +189,12 @@ public class playercollision : MonoBehaviour {
 		
 		else{
 			
-			currentHealth = MAX_HEALTH;
+			currentHealth = HEALTH;
 			clockFGSize = ((currentHealth / INITIAL_HEALTH) * btnHealthWidth) / 1.23f	;
 			
 		}
 		
-		if(MAX_HEALTH > 0 )
+		if(HEALTH > 0 )
 		GUI.DrawTexture(new Rect(SH*1.18f , btnHealthY+btnHealthY*1.2f,clockFGSize  , btnHealthHeight-btnHealthHeight*1.6f),clockFG);
 		//For Clock Box
 		GUI.DrawTexture(new Rect(btnHealthX , btnHealthY , btnHealthWidth , btnHealthHeight), clockBG);

@@ -69,7 +69,7 @@ public class LevelTests : Play
 		Click("button guiSkin[7]");
 		Run("wait 0.1");
 		Assert.True(Drawn("button attack1 guiSkin[0]"));
-		collisiondetection.MAX_HEALTH = 25;
+		collisiondetection.HEALTH = 25;
 		Run("wait 0.1");
 		Assert.False(Drawn("button attack1 guiSkin[0]"));
 	}
@@ -103,7 +103,7 @@ public class LevelTests : Play
 		Run("hit heroWeapon enemy");
 		Assert.Equal("myplayerhit1", Playing("ArcherPlayer"));
 		Assert.Equal("enemyhitsound", Sound("heroWeapon"));
-		Assert.Equal(1000 - 27, playercollision.MAX_HEALTH);
+		Assert.Equal(1000 - 27, playercollision.HEALTH);
 		Assert.True(GUI.drawn.Find(d => d.what == "texture clockFG").rect.width < full);
 		Run("hit heroWeapon sowrdcollision");
 		Assert.NotNull(GameObject.Find("particle"));
@@ -119,7 +119,7 @@ public class LevelTests : Play
 		Assert.True(gameUI1.missioncomplete);
 		Assert.NotEqual("enemydeath", Playing("ArcherPlayer"));
 		Hits(1, "heroWeapon", "enemy");
-		Assert.True(playercollision.MAX_HEALTH <= 0);
+		Assert.True(playercollision.HEALTH <= 0);
 		Assert.Equal("enemydeath", Playing("ArcherPlayer"));
 		Assert.Equal("enemydeathsound", Sound("heroWeapon"));
 	}
@@ -142,7 +142,7 @@ public class LevelTests : Play
 		EnterLevel();
 		Hits(37, "enemyWeapon", "Player");
 		Hits(1, "enemyWeapon", "enemy");
-		Assert.Equal(1000 - 37 * 27, collisiondetection.MAX_HEALTH);
+		Assert.Equal(1000 - 37 * 27, collisiondetection.HEALTH);
 		Assert.False(Drawn("texture texGameOver"));
 		Hits(1, "enemyWeapon", "Player");
 		Run("wait 0.1");
@@ -247,7 +247,7 @@ public class LevelTests : Play
 		Assert.False(gameUI1.lose);
 		Assert.Equal(1, Time.timeScale);
 		Run("wait 0.1");
-		Assert.Equal(1000, collisiondetection.MAX_HEALTH);
+		Assert.Equal(1000, collisiondetection.HEALTH);
 
 		Hits(38, "enemyWeapon", "Player");
 		Click("button guiSkin[5]");
