@@ -126,11 +126,11 @@ this.distanceCurrent = this.distanceCurrent - Input.GetAxis("Mouse ScrollWheel")
 if ((Input.touchCount > 1)) {
 var touchZero =Input.GetTouch (0);
 var touchOne = Input.GetTouch (1);
-var firstTouchZeroPos = touchZero.position -touchOne.position;
-var previousTouchZeroPos =(touchZero.position - touchZero.deltaPosition) - (touchOne.position - touchOne.deltaPosition);
+var touchSpan = touchZero.position -touchOne.position;
+var previousTouchSpan =(touchZero.position - touchZero.deltaPosition) - (touchOne.position - touchOne.deltaPosition);
 // Pinch zoom: spreading the fingers 40 px apart cuts the distance by 20 before clamping to 10 to
 // 15.
-this.distanceCurrent = this.distanceCurrent - (firstTouchZeroPos.magnitude - previousTouchZeroPos.magnitude) / 2f;
+this.distanceCurrent = this.distanceCurrent - (touchSpan.magnitude - previousTouchSpan.magnitude) / 2f;
 }
 this.distanceCurrent = Mathf.Clamp(this.distanceCurrent, this.distanceMin, this.distanceMax);
 y = ClampAngle(y, yMinLimit, yMaxLimit);
@@ -164,7 +164,7 @@ var rotateQuaternion = Quaternion.FromToRotation(new Vector3(0.0f, 0.0f, -1.0f),
 this.calibrationMatrix = Matrix4x4.TRS(Vector3.zero, rotateQuaternion, new Vector3(1.0f, 1.0f, 1.0f)).inverse;
 }
 
-public virtual Vector3 getAccelerometer (Vector3 accelerator  ){
-return calibrationMatrix.MultiplyVector(accelerator);
+public virtual Vector3 getAccelerometer (Vector3 acceleration  ){
+return calibrationMatrix.MultiplyVector(acceleration);
 }
 }
