@@ -28,7 +28,7 @@ public   Transform cameraPivotParent ;
 public  AudioClip runHorseSound;
 public  AudioClip twoLegHorseSound ;
 
-bool isAudio ;
+bool isTwoLegSoundPlayed ;
 
 
 
@@ -56,7 +56,7 @@ this.timeToWaitBeforeNextMove = -1;
 // starts the run sound again.
 Invoke( "runHorseSound1",5);
 Invoke( "runHorseSound1",7);
-isAudio = false;
+isTwoLegSoundPlayed = false;
 
 
 }
@@ -122,9 +122,9 @@ horseCamera.SetActive(false);
 playerCamera.SetActive(true);
 horse.animation.CrossFade("horseWalk", 1,PlayMode.StopAll);
 }else if( this.patrolPointIndex == 3){
-if(!isAudio){
+if(!isTwoLegSoundPlayed){
 audio.PlayOneShot(this.twoLegHorseSound,0.5f) ;
-isAudio = true;
+isTwoLegSoundPlayed = true;
 }
 // Parenting the rider to this bone path makes it follow the rearing pose; the names must match the
 // horse rig.
